@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a text mesh and a time field, but no time is counted.
+/// Counts the level's game time in crono and shows its whole seconds in TextTime; paused, deltaTime is 0.
 /// </summary>
 public class Cronometro : MonoBehaviour {
 
@@ -11,5 +11,7 @@ public class Cronometro : MonoBehaviour {
 	}
 
 	 void Update () {	
+		crono+=Time.deltaTime;
+		TextTime.text=((int)crono).ToString();
 	}
 }

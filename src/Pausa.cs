@@ -14,10 +14,12 @@ public class Pausa : MonoBehaviour {
 	}
 	void OnGUI () { //evento que dibuja por pantalla botones
 
-		// Loading the menu doesn't reset timeScale, so leaving while paused carries 0 into the
+		// Leaving for the menu sets timeScale back to 1, so a paused game doesn't carry 0 into the
 		// next scene.
-		if (GUI.Button(new Rect (1,1,180,30), "MENU PRINCIPAL"))
+		if (GUI.Button(new Rect (1,1,180,30), "MENU PRINCIPAL")) {
+			Time.timeScale=1;
 			Application.LoadLevel ("MENUPRINCIPAL");
+		}
 
 
 	}
