@@ -104,7 +104,8 @@ public class ControlCamara : MonoBehaviour {
 			// the 2.8 margin below.
 			angulo=Vector3.Angle(A,B);
 			//se necesita un increm que puede verse con un Print
-			if (angulo+2.8f >= anguloMaximo) {			
+			// Choosing the starting view again mid-sweep ends the sweep where the camera stands.
+			if (angulo+2.8f >= anguloMaximo || nroCamara==mov.nroCamara) {			
 				rigidbody.velocity=Vector3.zero;
 				estaRotando=false;
 				// Adopting the target view only after the sweep ends keeps desplazarCamara turning
@@ -115,7 +116,8 @@ public class ControlCamara : MonoBehaviour {
 		else 
 		{
 			//sigue al personaje			
-			transform.position=new Vector3(perso.position.x,transform.position.y, perso.position.z-8f);
+			// 8 behind the player, against the way the camera faces after its sweeps.
+			transform.position=new Vector3(perso.position.x-8f*Mathf.Sin(transform.eulerAngles.y*Mathf.Deg2Rad),transform.position.y, perso.position.z-8f*Mathf.Cos(transform.eulerAngles.y*Mathf.Deg2Rad));
 		}
 		
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Immediate-mode menu; each button flag is true only on the frame it is clicked, and Update reads
-/// it afterwards.
+/// Immediate-mode menu; a click sets its button's flag, which the repaint pass leaves set until the
+/// next Update reads and clears it.
 /// </summary>
 public class Menu : MonoBehaviour {
 	
@@ -19,10 +19,10 @@ public class Menu : MonoBehaviour {
 		// to it.
 		GUI.BeginGroup (new Rect (Screen.width/2-100,Screen.height/2-100,1000,1000)); 
 		GUI.Box(new Rect(10f, 10f, 200f, 268f), string.Empty); 
-		jugar = GUI.Button (new Rect (30, 70, 155, 40), "Jugar");
-		creditos = GUI.Button (new Rect (30, 120, 155, 40), "Creditos");
-		ayuda=GUI.Button (new Rect (30, 170, 155, 40), "Ayuda");
-		salir = GUI.Button (new Rect (30, 220, 155, 40), "Salir");	
+		jugar |= GUI.Button (new Rect (30, 70, 155, 40), "Jugar");
+		creditos |= GUI.Button (new Rect (30, 120, 155, 40), "Creditos");
+		ayuda|=GUI.Button (new Rect (30, 170, 155, 40), "Ayuda");
+		salir |= GUI.Button (new Rect (30, 220, 155, 40), "Salir");	
 		GUI.EndGroup(); 
 	}
 
@@ -45,5 +45,6 @@ public class Menu : MonoBehaviour {
 			print ("Salir");
 			Application.Quit ();			
 		}
+		jugar = creditos = ayuda = salir = false;
 	}
 }

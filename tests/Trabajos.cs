@@ -148,7 +148,22 @@ public class Trabajos {
 		Assert.Equal(-8 * Math.Sin(Math.PI / 4), camara.x, 2);
 		Assert.Equal(-8 * Math.Cos(Math.PI / 4), camara.z, 2);
 		juego.Ejecutar("250");
-		Assert.Equal(new Vector3(0, 5, -8), O("Main Camera").transform.position);
+		// It follows 8 from the player on its -x side, facing +x, where W walks in view 2.
+		camara = O("Main Camera").transform.position;
+		Assert.InRange(camara.x, -8, -7.9);
+		Assert.InRange(camara.z, -0.5, 0);
+	}
+
+	[Fact]
+	public void CamaraVuelveASeguirSiSeEligeOtraVezSuVista() {
+		Juego juego = EnSuelo();
+		juego.Ejecutar("Alpha2");
+		juego.Ejecutar("100");
+		juego.Ejecutar("Alpha1");
+		juego.Ejecutar("2 W");
+		float z = O("Main Camera").transform.position.z;
+		juego.Ejecutar("20 W");
+		Assert.Equal(z + 4, O("Main Camera").transform.position.z, 1);
 	}
 
 	[Fact]
@@ -158,7 +173,7 @@ public class Trabajos {
 		juego.Ejecutar("850");
 		Assert.True(O("Main Camera").transform.position.z > 7);
 		juego.Ejecutar("50");
-		Assert.Equal(new Vector3(0, 5, -8), O("Main Camera").transform.position);
+		Assert.InRange(O("Main Camera").transform.position.z, 7.9, 8);
 	}
 
 	[Fact]

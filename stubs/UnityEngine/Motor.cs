@@ -34,8 +34,8 @@ namespace UnityEngine {
 		}
 
 		// One frame: Start once before a behaviour's first Update, the host's messages (mouse,
-		// collisions), Update, the rigidbodies' motion, the invokes due by scaled time, then OnGUI with
-		// the button clicked in this frame.
+		// collisions), Update, the rigidbodies' motion, the invokes due by scaled time, then OnGUI: once
+		// for the click's event with the button clicked in this frame, and once more to repaint.
 		public static void Paso(IEnumerable<KeyCode> teclas, string clic = null, Action mensajes = null) {
 			Input.anteriores = Input.teclas;
 			Input.teclas = new HashSet<KeyCode>(teclas);
@@ -59,6 +59,10 @@ namespace UnityEngine {
 			foreach (var i in invocaciones.Where(i => i.Item3 <= Time.time).ToList()) {
 				invocaciones.Remove(i);
 				i.Item1.Llamar(i.Item2);
+			}
+			if (clic != null) {
+				guiones.ForEach(g => g.Llamar("OnGUI"));
+				Motor.clic = null;
 			}
 			guiones.ForEach(g => g.Llamar("OnGUI"));
 		}
