@@ -17,7 +17,7 @@ public class Movimiento : MonoBehaviour {
 	public Transform cam;
 	public int nroCamara=1;
 	//salto
-	private Rigidbody temp;
+	private Rigidbody rigidbodySuelo;
 	private Animator anim;
 	private bool habilitar=true;
 	//meta
@@ -79,9 +79,9 @@ public class Movimiento : MonoBehaviour {
 			moverCamaraLateralDer ();
 		}
 		// Adds the horizontal velocity of the last ground rigidbody so the player rides moving
-		// platforms; temp stays set after leaving that ground.
-		if (temp != null) {
-			rigidbody.velocity = new Vector3(rigidbody.velocity.x+temp.velocity.x,rigidbody.velocity.y, rigidbody.velocity.z+temp.velocity.z);
+		// platforms; rigidbodySuelo stays set after leaving that ground.
+		if (rigidbodySuelo != null) {
+			rigidbody.velocity = new Vector3(rigidbody.velocity.x+rigidbodySuelo.velocity.x,rigidbody.velocity.y, rigidbody.velocity.z+rigidbodySuelo.velocity.z);
 		}
 		
 		// The run animation uses total horizontal velocity, including what was inherited from the
@@ -93,8 +93,8 @@ public class Movimiento : MonoBehaviour {
 		}
 		// Standing still on a moving platform leaves velocity equal to the platform's, so the idle
 		// animation is forced back on.
-		if(temp!=null)
-			if (rigidbody.velocity.x == temp.velocity.x && rigidbody.velocity.z == temp.velocity.z && Mathf.Abs(rigidbody.velocity.y)>= temp.velocity.y)
+		if(rigidbodySuelo!=null)
+			if (rigidbody.velocity.x == rigidbodySuelo.velocity.x && rigidbody.velocity.z == rigidbodySuelo.velocity.z && Mathf.Abs(rigidbody.velocity.y)>= rigidbodySuelo.velocity.y)
 				anim.SetFloat ("velocidad", 0.0f);
 	}
 	
@@ -118,7 +118,7 @@ public class Movimiento : MonoBehaviour {
 		if (other.gameObject.layer==LayerMask.NameToLayer(layerSuelo)) {
 			enSuelo=true;
 			anim.SetBool("enSuelo",enSuelo);	
-			temp =other.rigidbody;
+			rigidbodySuelo =other.rigidbody;
 		}
 		
 		if (other.gameObject.layer==LayerMask.NameToLayer(layerEnemigo)) {
