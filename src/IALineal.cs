@@ -12,7 +12,6 @@ public class IALineal : MonoBehaviour {
 	private Vector3 B;
 	private Vector3 C;
 	private Vector3 direccion;
-	private Vector3 pos;
 	private float longitud;
 	private float distanciaRecorrida;
 	private int indice;
@@ -23,8 +22,7 @@ public class IALineal : MonoBehaviour {
 	}
 	
 	void Update () {
-		pos=transform.position;
-		distanciaRecorrida=Vector3.Distance(A,pos);
+		distanciaRecorrida=Vector3.Distance(A,transform.position);
 		
 		// When the distance from segment start A reaches the segment length, the next segment
 		// begins from its exact start point.
@@ -73,10 +71,9 @@ public class IALineal : MonoBehaviour {
 		Vector3 r=new Vector3(1.0f,0.0f,0.0f);
 		Vector3 s=new Vector3(direccion.x,0.0f,direccion.z);
 
-		float angulo;
 		// Vector3.Angle is unsigned (0 to 180), so the sign is set from the z side: heading +z
 		// gives a negative yaw.
-		angulo=Vector3.Angle(r,s);
+		float angulo=Vector3.Angle(r,s);
 		//si la direccion va hacia el eje z positivo multiplico por -1
 		angulo*=(s.z>r.z)? -1: 1;
 		//movediando el angulo al componente Y de la orientacion del GameObject
