@@ -5,8 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, through the example's scenes and the stand-in's frames, then
-/// the branches that the jobs rest on. The engine is static, so the tests share one class and run in turn.
+/// One test for each thing the scripts do, through the example's scenes and the stand-in's frames, then
+/// the branches that these rest on. The engine is static, so the tests share one class and run in turn.
 /// </summary>
 public class Trabajos {
 	public Trabajos() { Time.timeScale = 1; }
